@@ -32,13 +32,13 @@ namespace ConfigurationApp
             {
                 throw new Exception("Malformed Connection String");
             }
-            // Values are concatenated as is, so a value containing ";" would split into extra
+            // The instance and database go in as is, so a value containing ";" would split into extra
             // keywords.
             var retorno = "Provider = SQLOLEDB; " +
                           "Data Source = " + SqlInstance +
                           ";Initial Catalog = " + SqlDatabase + "; " +
-                          "User ID = " + SqlUsername + "; " +
-                          "Password = " + SqlPassword + "; " +
+                          "User ID = " + Quote(SqlUsername) + "; " +
+                          "Password = " + Quote(SqlPassword) + "; " +
                           "Pooling = False; " +
                           "Max Pool Size = 4000";
             return retorno;
@@ -50,8 +50,8 @@ namespace ConfigurationApp
             var retorno = "Provider = SQLOLEDB; " +
                           "Data Source = " + SqlInstance +
                           ";Initial Catalog = DB_COMPANY; " +
-                          "User ID = " + SqlUsername + "; " +
-                          "Password = " + SqlPassword + "; " +
+                          "User ID = " + Quote(SqlUsername) + "; " +
+                          "Password = " + Quote(SqlPassword) + "; " +
                           "Pooling = False; " +
                           "Max Pool Size = 4000";
             return retorno;
@@ -63,11 +63,23 @@ namespace ConfigurationApp
             var retorno = "Provider = SQLOLEDB; " +
               "Data Source = " + SqlInstance +
               ";Initial Catalog = master ; " +
-              "User ID = " + SqlUsername + "; " +
-              "Password = " + SqlPassword + "; " +
+              "User ID = " + Quote(SqlUsername) + "; " +
+              "Password = " + Quote(SqlPassword) + "; " +
               "Pooling = False; " +
               "Max Pool Size = 4000";
             return retorno;
+        }
+
+        /// <summary>
+        /// Wraps a value holding ";", "=" or a quote in double quotes, doubling any inside.
+        /// </summary>
+        private static string Quote(string value)
+        {
+            if (value == null || value.IndexOfAny(new[] { ';', '=', '"', '\'' }) < 0)
+            {
+                return value;
+            }
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Data.Common;
 using Xunit;
 
 namespace ConfigurationApp.Tests
@@ -29,6 +30,16 @@ namespace ConfigurationApp.Tests
         {
             Assert.Equal("Provider = SQLOLEDB; Data Source = SRV01;Initial Catalog = master ; User ID = sa; Password = s3cret; Pooling = False; Max Pool Size = 4000",
                 Filled("SRV01", "sa", String.Empty).ToMasterString());
+        }
+
+        [Fact]
+        public void ToStringKeepsAPasswordWithSemicolonsEqualsOrQuotesWhole()
+        {
+            var connection = Filled("SRV01", "sa", "Sales");
+            connection.SqlPassword = "pa;ss=\"word\"";
+            var parsed = new DbConnectionStringBuilder { ConnectionString = connection.ToString() };
+            Assert.Equal(connection.SqlPassword, parsed["Password"]);
+            Assert.Equal(7, parsed.Count);
         }
 
         [Theory]
